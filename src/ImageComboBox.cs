@@ -40,3 +40,38 @@ public class ImageComboBox : ComboBox {
     }
   }
 }
+
+public class ImageComboItem {
+  private string mText;
+  private Font mFont;
+  private Color mForeColor;
+  private int mImageIndex;
+
+  // An ImageIndex of -1 draws the text without an image.
+  public ImageComboItem(string text, Font font, Color foreColor, int imageIndex) {
+    mText = text;
+    mFont = font;
+    mForeColor = foreColor;
+    mImageIndex = imageIndex;
+  }
+
+  public string Text {
+    get { return mText; }
+  }
+
+  public Font Font {
+    get { return mFont; }
+  }
+
+  public Color ForeColor {
+    get { return mForeColor; }
+  }
+
+  public int ImageIndex {
+    get { return mImageIndex; }
+  }
+
+  public override string ToString() {
+    return mText;
+  }
+}
