@@ -95,7 +95,8 @@ namespace FilmInfoMaker
         //Für die Farbeigenschaften
         private Color CreateColorFromValue(string cColor) {
             // Parses "R,G,B": for example, "255,128,0" gives that colour fully opaque, with alpha
-            // 255. Empty text or any other number of parts gives Gray.
+            // 255; "R,G,B,A" gives it with alpha A. Empty text or any other number of parts gives
+            // Gray.
             Color FarbeVon = new Color();
 
 
@@ -114,7 +115,7 @@ namespace FilmInfoMaker
                         int iG = LanbeRel.MyValInt32(cColor.Split(new char[] { ',' })[1]);
                         int iB = LanbeRel.MyValInt32(cColor.Split(new char[] { ',' })[2]);
                         int iA = LanbeRel.MyValInt32(cColor.Split(new char[] { ',' })[3]);
-                        FarbeVon = Color.FromArgb(iR, iG, iB, iA);
+                        FarbeVon = Color.FromArgb(iA, iR, iG, iB);
                     } else { FarbeVon = Color.Gray; }
                 }
             } else { FarbeVon = Color.Gray; }

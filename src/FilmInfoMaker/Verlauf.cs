@@ -23,6 +23,10 @@ namespace FilmInfoMaker
 		private System.Windows.Forms.Button btOK;
 		private System.Windows.Forms.Panel pnVerlauf;
 		private Einstellungen _oEinstellungen;
+		private bool _bAltVerlauf;
+		private int _iAltVonAlpha;
+		private int _iAltBisAlpha;
+		private int _iAltWinkel;
 
 		/// <summary>
 		/// Clean up any resources being used.
@@ -215,8 +219,8 @@ namespace FilmInfoMaker
 		
 		
 		/// <summary>
-		/// Edits act directly on the passed settings object as the sliders move, so Cancel does not
-		/// undo them.
+		/// Edits act directly on the passed settings object as the sliders move; Abbrechen restores
+		/// the values it had when the dialog opened.
 		/// </summary>
 		public Verlauf(Einstellungen oEinstellungen)
 		{
@@ -225,6 +229,10 @@ namespace FilmInfoMaker
 			//
 			InitializeComponent();
 			_oEinstellungen = oEinstellungen;
+			_bAltVerlauf = _oEinstellungen.WallpaperVerlauf;
+			_iAltVonAlpha = _oEinstellungen.WallpaperVerlaufFarbeVonAlpha;
+			_iAltBisAlpha = _oEinstellungen.WallpaperVerlaufFarbeBisAlpha;
+			_iAltWinkel = _oEinstellungen.WallpaperVerlaufWinkel;
 			
 			chkVerlaufAktiv.Checked = _oEinstellungen.WallpaperVerlauf;
 			// Throws if the stored alpha is outside 0..255, the range the track bar accepts.
@@ -246,6 +254,10 @@ namespace FilmInfoMaker
 		
 		void btAbbrechen_Click(object sender, System.EventArgs e)
 		{
+			_oEinstellungen.WallpaperVerlauf = _bAltVerlauf;
+			_oEinstellungen.WallpaperVerlaufFarbeVonAlpha = _iAltVonAlpha;
+			_oEinstellungen.WallpaperVerlaufFarbeBisAlpha = _iAltBisAlpha;
+			_oEinstellungen.WallpaperVerlaufWinkel = _iAltWinkel;
 			DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			Close();
 		}

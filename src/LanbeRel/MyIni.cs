@@ -357,7 +357,7 @@ namespace LanbeRel {
 		// character is stripped, so "#name=5" becomes "name=5".
 		if (entryLine < 0 && Regex.IsMatch(line, @"^[ \t]*[" + CommentCharacters + "]")) {
 		    string aline = line.Substring(1).Trim();
-		    if (aline.StartsWith(Entry)) {
+		    if (aline.StartsWith(Entry + "=")) {
 			int fl = aline.IndexOf("=");
 
 			// Same value as the commented line: the comment is removed instead of adding a second
@@ -370,7 +370,7 @@ namespace LanbeRel {
 			    commentedAt = i;
 			}
 		    }
-		} else if (line.StartsWith(Entry)) {
+		} else if (line.StartsWith(Entry + "=")) {
 		    lines[i] = Entry + "=" + Value;
 		    return true;
 		}
@@ -408,9 +408,8 @@ namespace LanbeRel {
 
 
 		if (!active) {
-		    // Only the line is lowered, so a section is found only when Caption is passed in lower
-		    // case.
-		    if (line.ToLower() == "[" + Caption + "]") {
+		    // Compared case-insensitively, like SearchCaptionLine.
+		    if (line.ToLower() == "[" + Caption.ToLower() + "]") {
 			active = true;
 		    }
 		    continue;
@@ -492,7 +491,8 @@ namespace LanbeRel {
 		    continue;
 		}
 
-		if (rEntry.Success) {
+		// Commented entries are skipped, as in getCaption: "#name" is no valid element name.
+		if (rEntry.Success && !Regex.IsMatch(lines[i], @"^[ \t]*[" + CommentCharacters + "]")) {
  
 			XmlElement valElement = xDoc.CreateElement(rEntry.Groups["entry"].Value.Trim());
 

@@ -1,0 +1,35 @@
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FilmInfoMaker.Tests
+{
+	using System.IO;
+	using System.Reflection;
+	
+	/// <summary>
+	/// Reaches the forms' private handlers and controls, as the designer wiring does.
+	/// </summary>
+	static class Hilfe
+	{
+		const BindingFlags Privat = BindingFlags.NonPublic | BindingFlags.Instance;
+		
+		public static T Feld<T>(object o, string cName)
+		{
+			return (T)o.GetType().GetField(cName, Privat).GetValue(o);
+		}
+		
+		public static void Rufe(object o, string cName, params object[] args)
+		{
+			o.GetType().GetMethod(cName, Privat).Invoke(o, args);
+		}
+		
+		/// <summary>
+		/// Writes the lines to a new file in the temp folder and returns its path.
+		/// </summary>
+		public static string TempIni(params string[] lines)
+		{
+			string cPfad = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ini");
+			File.WriteAllLines(cPfad, lines);
+			return cPfad;
+		}
+	}
+}
