@@ -132,17 +132,23 @@ namespace FilmInfoMaker.Tests
 			}
 		}
 		
+		/// <summary>
+		/// Moves a track bar as the user does: the value changes, then Scroll is raised.
+		/// </summary>
+		static void Schiebe(Verlauf oVerlauf, string cTrackBar, int iWert)
+		{
+			Hilfe.Feld<TrackBar>(oVerlauf, cTrackBar).Value = iWert;
+			Hilfe.Rufe(oVerlauf, cTrackBar + "_Scroll", null, EventArgs.Empty);
+		}
+		
 		[Fact]
 		public void VerlaufChangesTheSettingsAndOkKeepsThem()
 		{
 			Einstellungen o = Lies("[FILMINFO]", "WallpaperVerlauf=J", "WallpaperVerlaufWinkel=90", "WallpaperVerlaufFarbeVon=0,0,0,0", "WallpaperVerlaufFarbeBis=0,0,0,255");
 			using (Verlauf oVerlauf = new Verlauf(o)) {
-				Hilfe.Feld<TrackBar>(oVerlauf, "tbarVerlaufWinkel").Value = 45;
-				Hilfe.Rufe(oVerlauf, "tbarVerlaufWinkel_Scroll", null, EventArgs.Empty);
-				Hilfe.Feld<TrackBar>(oVerlauf, "tbarVerlaufStart").Value = 100;
-				Hilfe.Rufe(oVerlauf, "tbarVerlaufStart_Scroll", null, EventArgs.Empty);
-				Hilfe.Feld<TrackBar>(oVerlauf, "tbarVerlaufEnde").Value = 200;
-				Hilfe.Rufe(oVerlauf, "tbarVerlaufEnde_Scroll", null, EventArgs.Empty);
+				Schiebe(oVerlauf, "tbarVerlaufWinkel", 45);
+				Schiebe(oVerlauf, "tbarVerlaufStart", 100);
+				Schiebe(oVerlauf, "tbarVerlaufEnde", 200);
 				Hilfe.Feld<CheckBox>(oVerlauf, "chkVerlaufAktiv").Checked = false;
 				Hilfe.Rufe(oVerlauf, "btOK_Click", null, EventArgs.Empty);
 				Assert.Equal(DialogResult.OK, oVerlauf.DialogResult);
@@ -156,12 +162,10 @@ namespace FilmInfoMaker.Tests
 		[Fact]
 		public void VerlaufAbbrechenRestoresTheSettings()
 		{
-			Einstellungen o = Lies("[FILMINFO]", "WallpaperVerlauf=J", "WallpaperVerlaufWinkel=90", "WallpaperVerlaufFarbeVon=0,0,0,0", "WallpaperVerlaufFarbeBis=0,0,0,255");
+			Einstellungen o = Lies("[FILMINFO]", "WallpaperVerlauf=J", "WallpaperVerlaufWinkel=90", "WallpaperVerlaufFarbeBis=0,0,0,255");
 			using (Verlauf oVerlauf = new Verlauf(o)) {
-				Hilfe.Feld<TrackBar>(oVerlauf, "tbarVerlaufWinkel").Value = 45;
-				Hilfe.Rufe(oVerlauf, "tbarVerlaufWinkel_Scroll", null, EventArgs.Empty);
-				Hilfe.Feld<TrackBar>(oVerlauf, "tbarVerlaufEnde").Value = 200;
-				Hilfe.Rufe(oVerlauf, "tbarVerlaufEnde_Scroll", null, EventArgs.Empty);
+				Schiebe(oVerlauf, "tbarVerlaufWinkel", 45);
+				Schiebe(oVerlauf, "tbarVerlaufEnde", 200);
 				Hilfe.Feld<CheckBox>(oVerlauf, "chkVerlaufAktiv").Checked = false;
 				Hilfe.Rufe(oVerlauf, "btAbbrechen_Click", null, EventArgs.Empty);
 			}
