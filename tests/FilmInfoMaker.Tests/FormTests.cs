@@ -68,7 +68,7 @@ namespace FilmInfoMaker.Tests
 		[Fact]
 		public void DroppedWallpaperGetsTheGradientOnlyInsideItsArea()
 		{
-			string cDatei = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+			string cDatei = Hilfe.TempPfad(".png");
 			using (Bitmap bmp = new Bitmap(1920, 1080)) {
 				using (Graphics g = Graphics.FromImage(bmp)) {
 					g.Clear(Color.FromArgb(200, 200, 200));

@@ -23,11 +23,19 @@ namespace FilmInfoMaker.Tests
 		}
 		
 		/// <summary>
+		/// A new file name in the temp folder; the file does not exist yet.
+		/// </summary>
+		public static string TempPfad(string cEndung)
+		{
+			return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + cEndung);
+		}
+		
+		/// <summary>
 		/// Writes the lines to a new file in the temp folder and returns its path.
 		/// </summary>
 		public static string TempIni(params string[] lines)
 		{
-			string cPfad = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ini");
+			string cPfad = TempPfad(".ini");
 			File.WriteAllLines(cPfad, lines);
 			return cPfad;
 		}

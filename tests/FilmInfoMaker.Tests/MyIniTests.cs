@@ -11,7 +11,7 @@ namespace FilmInfoMaker.Tests
 		[Fact]
 		public void LoadsAndReadsTheFile()
 		{
-			string cNeu = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ini");
+			string cNeu = Hilfe.TempPfad(".ini");
 			Assert.Equal(0, new MyIni(cNeu).Count());
 			Assert.True(File.Exists(cNeu));
 			
