@@ -24,18 +24,25 @@ public class ImageComboBox : ComboBox {
     // Index is -1 when there is no item to draw.
     if (e.Index >= 0) {
       if (this.Items[e.Index] is ImageComboItem) {
-        if (mImageList != null) {
-          ImageComboItem oImgItem = (ImageComboItem)this.Items[e.Index];
-          // The text is shifted by one image width even without an image, so the entries line up.
-          if (oImgItem.ImageIndex != -1) {
-            mImageList.Draw(e.Graphics, (e.Bounds.Left), (e.Bounds.Top), oImgItem.ImageIndex);
-            e.Graphics.DrawString(oImgItem.Text, oImgItem.Font, new SolidBrush(oImgItem.ForeColor), e.Bounds.Left + mImageList.ImageSize.Width, e.Bounds.Top);
+        ImageComboItem oImgItem = (ImageComboItem)this.Items[e.Index];
+        using (SolidBrush oBrush = new SolidBrush(oImgItem.ForeColor)) {
+          if (mImageList != null) {
+            // The text is shifted by one image width even without an image, so the entries line up.
+            if (oImgItem.ImageIndex != -1) {
+              mImageList.Draw(e.Graphics, (e.Bounds.Left), (e.Bounds.Top), oImgItem.ImageIndex);
+              e.Graphics.DrawString(oImgItem.Text, oImgItem.Font, oBrush, e.Bounds.Left + mImageList.ImageSize.Width, e.Bounds.Top);
+            } else {
+              e.Graphics.DrawString(oImgItem.Text, oImgItem.Font, oBrush, (e.Bounds.Left + mImageList.ImageSize.Width), e.Bounds.Top);
+            }
           } else {
-            e.Graphics.DrawString(oImgItem.Text, oImgItem.Font, new SolidBrush(oImgItem.ForeColor), (e.Bounds.Left + mImageList.ImageSize.Width), e.Bounds.Top);
+            // Without an image list the text alone is drawn.
+            e.Graphics.DrawString(oImgItem.Text, oImgItem.Font, oBrush, e.Bounds.Left, e.Bounds.Top);
           }
         }
       } else {
-        e.Graphics.DrawString(((System.Object)(this.Items[e.Index])).ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left, e.Bounds.Top);
+        using (SolidBrush oBrush = new SolidBrush(e.ForeColor)) {
+          e.Graphics.DrawString(((System.Object)(this.Items[e.Index])).ToString(), e.Font, oBrush, e.Bounds.Left, e.Bounds.Top);
+        }
       }
     }
   }

@@ -369,6 +369,7 @@ namespace FilmInfoMaker {
 	protected override void Dispose(bool disposing) {
 	    if (disposing && components != null) {
 		components.Dispose();
+		oLinePen.Dispose();
 	    }
 	    base.Dispose(disposing);
 	}

@@ -226,6 +226,7 @@ namespace FilmInfoMaker
 				_oCover = oCropWindow.CropPicture;
 				pbCover.Image = _oCover;
 			}
+			oCropWindow.Dispose();
 		}
 		
 		void btVerlauf_Click(object sender, System.EventArgs e)

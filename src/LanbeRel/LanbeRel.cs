@@ -83,9 +83,9 @@ namespace LanbeRel {
 				if (bDayMonth) {
 					dateString += "." + DateTime.Now.Year;
 				} else {
-					// Here the text before the dot is the month and the text after it is the year:
-					// "02.24" gives DaysInMonth(24, 2) = 29, so "29.02.24".
-					iPos = dateString.IndexOf('.');
+					// Here the text before the separator is the month and the text after it is the
+					// year: "02.24" gives DaysInMonth(24, 2) = 29, so "29.02.24".
+					iPos = dateString.IndexOf(cDateSeparator);
 					cMonat = dateString.Substring(iPos + 1, dateString.Length - iPos - 1);
 					cTag = dateString.Substring(0, iPos);
 

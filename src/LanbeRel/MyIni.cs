@@ -496,9 +496,8 @@ namespace LanbeRel {
  
 			XmlElement valElement = xDoc.CreateElement(rEntry.Groups["entry"].Value.Trim());
 
-			// InnerXml parses the value as markup, not as text, so a value containing '<' or '&'
-			// must be well-formed XML or this throws.
-			valElement.InnerXml = rEntry.Groups["value"].Value.Trim();
+			// Set as text, so a value containing '<' or '&' is escaped, not parsed as markup.
+			valElement.InnerText = rEntry.Groups["value"].Value.Trim();
 
 			// Entries before the first header are placed directly under the root.
 			if (catElement == null) {

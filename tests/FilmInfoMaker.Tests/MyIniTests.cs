@@ -23,6 +23,7 @@ namespace FilmInfoMaker.Tests
 			Assert.Equal("", oIni.getValue("Main", "Alt", false));
 			Assert.Equal(new[] { "Main", "Zweite" }, oIni.getAllCaptions());
 			Assert.Equal("b", oIni.exportToXml().DocumentElement.SelectSingleNode("Zweite/a").InnerText);
+			Assert.Equal("Tom & Jerry", new MyIni(Hilfe.TempIni("[Film]", "Titel=Tom & Jerry")).exportToXml().DocumentElement.SelectSingleNode("Film/Titel").InnerText);
 		}
 		
 		[Fact]
