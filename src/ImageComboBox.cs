@@ -29,10 +29,10 @@ public class ImageComboBox : ComboBox {
           if (mImageList != null) {
             // The text is shifted by one image width even without an image, so the entries line up.
             if (oImgItem.ImageIndex != -1) {
-              mImageList.Draw(e.Graphics, (e.Bounds.Left), (e.Bounds.Top), oImgItem.ImageIndex);
+              mImageList.Draw(e.Graphics, e.Bounds.Left, e.Bounds.Top, oImgItem.ImageIndex);
               e.Graphics.DrawString(oImgItem.Text, oImgItem.Font, oBrush, e.Bounds.Left + mImageList.ImageSize.Width, e.Bounds.Top);
             } else {
-              e.Graphics.DrawString(oImgItem.Text, oImgItem.Font, oBrush, (e.Bounds.Left + mImageList.ImageSize.Width), e.Bounds.Top);
+              e.Graphics.DrawString(oImgItem.Text, oImgItem.Font, oBrush, e.Bounds.Left + mImageList.ImageSize.Width, e.Bounds.Top);
             }
           } else {
             // Without an image list the text alone is drawn.
@@ -41,7 +41,7 @@ public class ImageComboBox : ComboBox {
         }
       } else {
         using (SolidBrush oBrush = new SolidBrush(e.ForeColor)) {
-          e.Graphics.DrawString(((System.Object)(this.Items[e.Index])).ToString(), e.Font, oBrush, e.Bounds.Left, e.Bounds.Top);
+          e.Graphics.DrawString(this.Items[e.Index].ToString(), e.Font, oBrush, e.Bounds.Left, e.Bounds.Top);
         }
       }
     }
