@@ -12,7 +12,7 @@ namespace LanbeRel {
 	/// <returns>DateTime-Format des Datums</returns>
 	public static DateTime NormalizeDate(string dateString, bool bDayMonth) {
 		int iPos;
-		string cMonat,cTag;
+		string cJahr,cMonat;
 
 		dateString = dateString.Trim();
 
@@ -86,10 +86,10 @@ namespace LanbeRel {
 					// Here the text before the separator is the month and the text after it is the
 					// year: "02.24" gives DaysInMonth(24, 2) = 29, so "29.02.24".
 					iPos = dateString.IndexOf(cDateSeparator);
-					cMonat = dateString.Substring(iPos + 1, dateString.Length - iPos - 1);
-					cTag = dateString.Substring(0, iPos);
+					cJahr = dateString.Substring(iPos + 1, dateString.Length - iPos - 1);
+					cMonat = dateString.Substring(0, iPos);
 
-					dateString = (DateTime.DaysInMonth(Convert.ToInt32(cMonat), Convert.ToInt32(cTag))) + "." + dateString;
+					dateString = (DateTime.DaysInMonth(Convert.ToInt32(cJahr), Convert.ToInt32(cMonat))) + "." + dateString;
 				}
 			}
 		}
@@ -144,11 +144,11 @@ namespace LanbeRel {
 	/// <returns>true, wenn der String nur aus Zahlen bestehr</returns>
 	public static bool IsNumString(string cString) {
 
-		int cLen = cString.Length;
+		int iLen = cString.Length;
 		Boolean bCheck = true;
 
 		// Only ASCII '0' to '9' pass. An empty string returns true.
-		for (int i = 0; i < cLen; i++) {
+		for (int i = 0; i < iLen; i++) {
 			if (cString[i] < 48 || cString[i] > 57) {
 				bCheck = false;
 				break;
@@ -164,10 +164,10 @@ namespace LanbeRel {
 	/// <param name="cString">Zu überprüfender String</param>
 	/// <returns>true, wenn cString nur aus Zahlen und '-' (Minus) oder '.' (Kommastelle) besteht.</returns>
 	public static bool IsFloatString(string cString) {
-		int cLen = cString.Length;
+		int iLen = cString.Length;
 		Boolean bCheck = true;
 
-		for (int i = 0; i < cLen; i++) {
+		for (int i = 0; i < iLen; i++) {
 			if (cString[i] < 48 || cString[i] > 57) {
 				// 45 is '-' and 46 is '.'. Only the characters are checked, not their position or
 				// count: "1-2.3." passes, "1,5" does not.
