@@ -358,11 +358,11 @@ namespace LanbeRel {
 		if (entryLine < 0 && Regex.IsMatch(line, @"^[ \t]*[" + CommentCharacters + "]")) {
 		    string aline = line.Substring(1).Trim();
 		    if (aline.StartsWith(Entry + "=")) {
-			int fl = aline.IndexOf("=");
+			int iEquals = aline.IndexOf("=");
 
 			// Same value as the commented line: the comment is removed instead of adding a second
 			// line.
-			if (fl > 0 && Value == aline.Substring(fl + 1).Trim()) {
+			if (iEquals > 0 && Value == aline.Substring(iEquals + 1).Trim()) {
 			    lines[i] = aline;
 			    return true;
 			} else {
@@ -450,8 +450,6 @@ namespace LanbeRel {
 
 	    for (int i = 0; i < lines.Count; i++) {
 
-		string line = lines[i];
-
 		Match match = regCaption.Match(lines[i]);
 
 		if (match.Success) {
@@ -475,8 +473,7 @@ namespace LanbeRel {
 	    XmlElement rootElement = xDoc.CreateElement(Path.GetFileNameWithoutExtension(this.fileName));
 	    xDoc.AppendChild(rootElement);
 
-	    XmlElement catElement;
-	    catElement = null;
+	    XmlElement catElement = null;
 
 	    for (int i = 0; i < lines.Count; i++) {
 
