@@ -97,7 +97,7 @@ namespace FilmInfoMaker
             // Parses "R,G,B": for example, "255,128,0" gives that colour fully opaque, with alpha
             // 255; "R,G,B,A" gives it with alpha A. Empty text or any other number of parts gives
             // Gray.
-            Color FarbeVon = new Color();
+            Color Farbe = new Color();
 
 
 
@@ -108,20 +108,20 @@ namespace FilmInfoMaker
                     int iR = LanbeRel.MyValInt32(cColor.Split(new char[] { ',' })[0]);
                     int iG = LanbeRel.MyValInt32(cColor.Split(new char[] { ',' })[1]);
                     int iB = LanbeRel.MyValInt32(cColor.Split(new char[] { ',' })[2]);
-                    FarbeVon = Color.FromArgb(iR, iG, iB);
+                    Farbe = Color.FromArgb(iR, iG, iB);
                 } else {
                     if (cColor.Split(new char[] { ',' }).Length == 4) {
                         int iR = LanbeRel.MyValInt32(cColor.Split(new char[] { ',' })[0]);
                         int iG = LanbeRel.MyValInt32(cColor.Split(new char[] { ',' })[1]);
                         int iB = LanbeRel.MyValInt32(cColor.Split(new char[] { ',' })[2]);
                         int iA = LanbeRel.MyValInt32(cColor.Split(new char[] { ',' })[3]);
-                        FarbeVon = Color.FromArgb(iA, iR, iG, iB);
-                    } else { FarbeVon = Color.Gray; }
+                        Farbe = Color.FromArgb(iA, iR, iG, iB);
+                    } else { Farbe = Color.Gray; }
                 }
-            } else { FarbeVon = Color.Gray; }
+            } else { Farbe = Color.Gray; }
 
 
-            return FarbeVon;
+            return Farbe;
         }
     }
 }
